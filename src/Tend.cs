@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no fields or behaviour of its own.
+/// </summary>
+public class Tend : MonoBehaviour {
+}
