@@ -1,0 +1,12 @@
+public enum ItemType {
+	Stone,
+	Hammer,
+	Telescope,
+	Shovel,
+	TreasureMap,
+	TreeTrunk,
+	Branch,
+	Liana,
+	Axe,
+	FishingRod
+}

@@ -1,0 +1,4 @@
+public enum TileType {
+	Land,
+	Water
+}
