@@ -7,7 +7,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
     const float frame = 0.25f;
 
@@ -31,7 +31,7 @@ static class Program
         return go.AddComponent<T>();
     }
 
-    static void build_island()
+    public static void build_island()
     {
         Engine.NewScene();
         GameObject scene = new GameObject("Island");
@@ -123,13 +123,7 @@ static class Program
             if (words.Length < 2)
                 continue;
             if (words[0] == "click")
-            {
-                Button pressed = GameObject.Find(words[1])?.GetComponent<Button>();
-                if (pressed != null && pressed.interactable)
-                    pressed.onClick.Invoke();
-                else
-                    Console.WriteLine("no button " + words[1] + " to press");
-            }
+                click(words[1]);
             else if (words[0] == "tap" && words.Length == 3)
             {
                 Engine.SetInput(new Vector2(number(words[1]), number(words[2])), false);
@@ -148,6 +142,16 @@ static class Program
             Console.WriteLine(string.Join(" | ", UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.text != "").Select(t => t.gameObject.name + ": " + t.text))
                 + " || sounds: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(s => s.isPlaying).Select(s => s.clip.name)));
         }
+    }
+
+    /// <summary>Presses the named button if it is active and interactable.</summary>
+    public static void click(string name)
+    {
+        Button pressed = GameObject.Find(name)?.GetComponent<Button>();
+        if (pressed != null && pressed.interactable)
+            pressed.onClick.Invoke();
+        else
+            Console.WriteLine("no button " + name + " to press");
     }
 
     static float number(string word)

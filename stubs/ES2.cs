@@ -84,16 +84,16 @@ public abstract class ES2Type
 public class ES2Writer
 {
     public BinaryWriter writer;
-    public ES2Writer(BinaryWriter writer) { this.writer = writer; }
-    public void Write<T>(T data) { ES2TypeManager.GetES2Type(data.GetType()).Write(data, this); }
+    public ES2Writer(BinaryWriter writer) => this.writer = writer;
+    public void Write<T>(T data) => ES2TypeManager.GetES2Type(data.GetType()).Write(data, this);
 }
 
 public class ES2Reader
 {
     public BinaryReader reader;
-    public ES2Reader(BinaryReader reader) { this.reader = reader; }
-    public T Read<T>() { return (T)ES2TypeManager.GetES2Type(typeof(T)).Read(this); }
-    public void Read<T>(ES2Type type, T c) { type.Read(this, c); }
+    public ES2Reader(BinaryReader reader) => this.reader = reader;
+    public T Read<T>() => (T)ES2TypeManager.GetES2Type(typeof(T)).Read(this);
+    public void Read<T>(ES2Type type, T c) => type.Read(this, c);
 }
 
 /// <summary>Registers every non-abstract ES2Type class of the assemblies that use this library.</summary>
@@ -117,20 +117,20 @@ public static class ES2TypeManager
         return types;
     }
 
-    public static ES2Type GetES2Type(Type type) { return all().FirstOrDefault(t => t.type == type); }
-    public static ES2Type GetES2Type(int hash) { return all().FirstOrDefault(t => t.hash == hash); }
+    public static ES2Type GetES2Type(Type type) => all().FirstOrDefault(t => t.type == type);
+    public static ES2Type GetES2Type(int hash) => all().FirstOrDefault(t => t.hash == hash);
 
     sealed class ES2_int : ES2Type
     {
         public ES2_int() : base(typeof(int)) { }
-        public override void Write(object data, ES2Writer writer) { writer.writer.Write((int)data); }
-        public override object Read(ES2Reader reader) { return reader.reader.ReadInt32(); }
+        public override void Write(object data, ES2Writer writer) => writer.writer.Write((int)data);
+        public override object Read(ES2Reader reader) => reader.reader.ReadInt32();
     }
 
     sealed class ES2_bool : ES2Type
     {
         public ES2_bool() : base(typeof(bool)) { }
-        public override void Write(object data, ES2Writer writer) { writer.writer.Write((bool)data); }
-        public override object Read(ES2Reader reader) { return reader.reader.ReadBoolean(); }
+        public override void Write(object data, ES2Writer writer) => writer.writer.Write((bool)data);
+        public override object Read(ES2Reader reader) => reader.reader.ReadBoolean();
     }
 }

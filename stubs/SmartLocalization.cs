@@ -11,20 +11,18 @@ namespace SmartLocalization
     public class SmartCultureInfo
     {
         public string languageCode;
-        public SmartCultureInfo(string languageCode) { this.languageCode = languageCode; }
+        public SmartCultureInfo(string languageCode) => this.languageCode = languageCode;
     }
 
     public class LanguageManager
     {
         static LanguageManager instance;
-        public static LanguageManager Instance { get { return instance ??= new LanguageManager(); } }
+        public static LanguageManager Instance => instance ??= new LanguageManager();
 
         Dictionary<string, string> texts = new Dictionary<string, string>();
 
         static string file(string code)
-        {
-            return Path.Combine(AppContext.BaseDirectory, "Resources", "Localization", "Language." + code + ".txt");
-        }
+            => Path.Combine(AppContext.BaseDirectory, "Resources", "Localization", "Language." + code + ".txt");
 
         /// <summary>The current UI culture's language when a file exists for it, else null.</summary>
         public SmartCultureInfo GetSupportedSystemLanguage()
@@ -33,7 +31,7 @@ namespace SmartLocalization
             return File.Exists(file(code)) ? new SmartCultureInfo(code) : null;
         }
 
-        public void ChangeLanguage(SmartCultureInfo culture) { ChangeLanguage(culture.languageCode); }
+        public void ChangeLanguage(SmartCultureInfo culture) => ChangeLanguage(culture.languageCode);
 
         public void ChangeLanguage(string languageCode)
         {
@@ -41,6 +39,6 @@ namespace SmartLocalization
                 .ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1));
         }
 
-        public string GetTextValue(string key) { return texts.TryGetValue(key, out string value) ? value : null; }
+        public string GetTextValue(string key) => texts.TryGetValue(key, out string value) ? value : null;
     }
 }

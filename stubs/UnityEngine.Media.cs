@@ -9,9 +9,7 @@ namespace UnityEngine
         public float length { get; private set; }
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-        {
-            return new AudioClip { name = name, length = (float)lengthSamples / frequency };
-        }
+            => new AudioClip { name = name, length = (float)lengthSamples / frequency };
     }
 
     /// <summary>A clip plays from Play until Stop, or until its length has passed unless it loops.</summary>
@@ -24,7 +22,7 @@ namespace UnityEngine
         bool playing;
         float play_time;
 
-        public bool isPlaying { get { return playing && clip != null && (loop || Time.time - play_time < clip.length); } }
+        public bool isPlaying => playing && clip != null && (loop || Time.time - play_time < clip.length);
 
         public void Play()
         {
@@ -32,7 +30,7 @@ namespace UnityEngine
             play_time = Time.time;
         }
 
-        public void Stop() { playing = false; }
+        public void Stop() => playing = false;
     }
 
     public static class AudioListener
@@ -51,13 +49,13 @@ namespace UnityEngine
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         int current_state;
 
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool value) && value; }
-        public void SetBool(string name, bool value) { bools[name] = value; }
-        public int GetInteger(string name) { return ints.TryGetValue(name, out int value) ? value : 0; }
-        public void SetInteger(string name, int value) { ints[name] = value; }
-        public void Play(string stateName) { current_state = StringToHash(stateName); }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { shortNameHash = current_state }; }
-        public static int StringToHash(string name) { return Engine.stable_hash(name); }
+        public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
+        public void SetBool(string name, bool value) => bools[name] = value;
+        public int GetInteger(string name) => ints.TryGetValue(name, out int value) ? value : 0;
+        public void SetInteger(string name, int value) => ints[name] = value;
+        public void Play(string stateName) => current_state = StringToHash(stateName);
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { shortNameHash = current_state };
+        public static int StringToHash(string name) => Engine.stable_hash(name);
     }
 
     public class AnimationClip : Object
@@ -121,9 +119,9 @@ namespace UnityEngine
         public TextureWrapMode wrapMode;
         public float mipMapBias;
 
-        public Texture2D(int width, int height) { data = new byte[width * height * 4]; }
-        public byte[] GetRawTextureData() { return (byte[])data.Clone(); }
-        public void LoadRawTextureData(byte[] data) { this.data = (byte[])data.Clone(); }
+        public Texture2D(int width, int height) => data = new byte[width * height * 4];
+        public byte[] GetRawTextureData() => (byte[])data.Clone();
+        public void LoadRawTextureData(byte[] data) => this.data = (byte[])data.Clone();
         public void Apply() { }
     }
 }

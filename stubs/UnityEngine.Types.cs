@@ -9,10 +9,10 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 one { get { return new Vector2(1, 1); } }
-        public static Vector2 operator *(Vector2 v, float f) { return new Vector2(v.x * f, v.y * f); }
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+        public static Vector2 one => new Vector2(1, 1);
+        public static Vector2 operator *(Vector2 v, float f) => new Vector2(v.x * f, v.y * f);
+        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
+        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
     public struct Vector3
@@ -35,16 +35,16 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
-        public static float Clamp01(float value) { return Clamp(value, 0, 1); }
+        public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static float Clamp01(float value) => Clamp(value, 0, 1);
     }
 
     public static class Random
     {
         static readonly System.Random random = new System.Random();
         /// <summary>An int from min up to, not including, max.</summary>
-        public static int Range(int min, int max) { return random.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
+        public static int Range(int min, int max) => random.Next(min, max);
+        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     public static class Time
@@ -69,7 +69,7 @@ namespace UnityEngine
             Engine.LevelToLoad = index;
         }
 
-        public static void OpenURL(string url) { Engine.OpenedUrl = url; }
+        public static void OpenURL(string url) => Engine.OpenedUrl = url;
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -85,9 +85,9 @@ namespace UnityEngine
         internal static Touch[] touches = new Touch[0];
         internal static bool mouse_down;
         public static Vector3 mousePosition { get; internal set; }
-        public static int touchCount { get { return touches.Length; } }
-        public static Touch GetTouch(int index) { return touches[index]; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && mouse_down; }
+        public static int touchCount => touches.Length;
+        public static Touch GetTouch(int index) => touches[index];
+        public static bool GetMouseButtonDown(int button) => button == 0 && mouse_down;
 
         internal static void clear()
         {
@@ -109,8 +109,6 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Collider2D OverlapPoint(Vector2 point)
-        {
-            return Object.FindObjectsOfType<Collider2D>().FirstOrDefault(c => c.enabled && c.contains(point));
-        }
+            => Object.FindObjectsOfType<Collider2D>().FirstOrDefault(c => c.enabled && c.contains(point));
     }
 }

@@ -12,7 +12,7 @@ namespace UnityEngine.UI
         public class ButtonClickedEvent
         {
             readonly List<Action> calls = new List<Action>();
-            public void AddListener(Action call) { calls.Add(call); }
+            public void AddListener(Action call) => calls.Add(call);
             public void Invoke() { foreach (Action call in calls.ToArray()) call(); }
         }
     }

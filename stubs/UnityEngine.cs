@@ -28,9 +28,7 @@ namespace UnityEngine
         }
 
         public static Object[] FindObjectsOfType(Type type)
-        {
-            return Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
-        }
+            => Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
@@ -38,11 +36,11 @@ namespace UnityEngine
         }
 
         // As in Unity, a destroyed object compares equal to null.
-        static bool alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
-        public static bool operator ==(Object a, Object b) { return alive(a) || alive(b) ? ReferenceEquals(a, b) : true; }
-        public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public override bool Equals(object other) { return other is Object o && this == o; }
-        public override int GetHashCode() { return base.GetHashCode(); }
+        static bool alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+        public static bool operator ==(Object a, Object b) => alive(a) || alive(b) ? ReferenceEquals(a, b) : true;
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object other) => other is Object o && this == o;
+        public override int GetHashCode() => base.GetHashCode();
     }
 
     public class GameObject : Object
@@ -60,8 +58,8 @@ namespace UnityEngine
             components.Add(transform);
         }
 
-        public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool activeSelf => active;
+        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
@@ -109,19 +107,15 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
-        public Component[] GetComponents(Type type) { return components.Where(type.IsInstanceOfType).ToArray(); }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public Component[] GetComponents(Type type) => components.Where(type.IsInstanceOfType).ToArray();
 
         public static GameObject Find(string name)
-        {
-            return Engine.objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
-        }
+            => Engine.objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
 
         public static GameObject FindWithTag(string tag)
-        {
-            return Engine.objects.FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
-        }
+            => Engine.objects.FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -132,8 +126,8 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public Transform transform => gameObject.transform;
+        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         // 0 not awake, 1 in Awake, 2 awake.
         internal int state;
@@ -155,8 +149,8 @@ namespace UnityEngine
                 m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
         }
 
-        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         public Component GetComponent(string type)
         {
@@ -167,7 +161,7 @@ namespace UnityEngine
             });
         }
 
-        public T[] GetComponents<T>() { return gameObject.components.OfType<T>().ToArray(); }
+        public T[] GetComponents<T>() => gameObject.components.OfType<T>().ToArray();
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
@@ -183,7 +177,7 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children) collect(child.gameObject, includeInactive, found);
         }
 
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
     }
 
     public class Behaviour : Component
@@ -213,7 +207,7 @@ namespace UnityEngine
     public class WaitForSeconds
     {
         internal float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+        public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -301,9 +295,7 @@ namespace UnityEngine
         }
 
         static bool runs(MonoBehaviour b)
-        {
-            return b != null && b.enabled && b.state == 2 && b.gameObject.activeInHierarchy;
-        }
+            => b != null && b.enabled && b.state == 2 && b.gameObject.activeInHierarchy;
 
         /// <summary>Sets the next frame's input: a mouse click, or a touch that begins, at a screen point.</summary>
         public static void SetInput(Vector2 position, bool touch)

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -9,15 +8,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts an empty scene and points ES2 at a fresh folder; scenes are built inactive,
-/// wired, then activated, as the engine loads them.
+/// Each test starts an empty scene and points ES2 at a fresh folder. The island scene is the one
+/// the start builds; smaller scenes are built inactive, wired, then activated.
 /// </summary>
 public abstract class SceneTest
 {
     protected SceneTest()
     {
         Engine.NewScene();
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "island-tests", Guid.NewGuid().ToString());
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "island-tests", Path.GetRandomFileName());
         GlobalInfo.load_existing = false;
     }
 
@@ -32,42 +31,15 @@ public abstract class SceneTest
         return go;
     }
 
-    /// <summary>The sound object: beach, river, invention, wolf and click sources, each a clip of a second.</summary>
-    protected static SoundManager sounds(GameObject scene)
+    protected static GameMasterScript island()
     {
-        GameObject go = make("SoundObject", scene);
-        go.tag = "SoundManager";
-        foreach (string clip in new[] { "beach", "river", "invention", "wolf", "click" })
-            go.AddComponent<AudioSource>().clip = AudioClip.Create(clip, 100, 1, 100, false);
-        return go.AddComponent<SoundManager>();
+        Program.build_island();
+        return Object.FindObjectsOfType<GameMasterScript>()[0];
     }
 
-    /// <summary>The master with the sound object and an item menu holding one GUIItem a type.</summary>
-    protected static GameMasterScript build_master(GameObject scene)
-    {
-        GameMasterScript master = make("GameMaster", scene).AddComponent<GameMasterScript>();
-        master.sound_manager = sounds(scene);
-        GameObject menu = make("ItemMenu", scene);
-        foreach (ItemType type in Enum.GetValues(typeof(ItemType)))
-        {
-            GUIItem item = make(type.ToString(), menu).AddComponent<GUIItem>();
-            item.type = type;
-            item.amount_text = item.gameObject.AddComponent<Text>();
-            item.selection_image = make("Selected", item.gameObject);
-            item.selection_image.SetActive(false);
-        }
-        master.item_menu = menu.AddComponent<ItemMenuManager>();
-        master.item_menu.game_master = master;
-        return master;
-    }
+    protected static void click(string name) => Program.click(name);
 
-    protected static GUIItem gui(GameMasterScript master, ItemType type)
-    {
-        return master.item_menu.items.First(i => i.type == type);
-    }
+    protected static string text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
-    protected static bool playing(SoundManager sounds, string clip)
-    {
-        return sounds.GetComponents<AudioSource>().Any(s => s.clip.name == clip && s.isPlaying);
-    }
+    protected static bool playing(string clip) => Object.FindObjectsOfType<AudioSource>().Any(s => s.isPlaying && s.clip.name == clip);
 }
