@@ -30,10 +30,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
             => Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-        }
+        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 
         // As in Unity, a destroyed object compares equal to null.
         static bool alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
@@ -96,7 +93,7 @@ namespace UnityEngine
             foreach (Transform child in transform.children) child.gameObject.destroy_tree();
         }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
         {
