@@ -15,15 +15,12 @@ public class GameMasterScript : MonoBehaviour, TimeObserver {
 	int last_day;
 
 	void Awake () {
-		foreach (ItemType type in System.Enum.GetValues(typeof(ItemType)))
-			inventory[type] = 0;
-
-		if (GlobalInfo.load_existing && ES2.Exists("game_state")){
+		bool load = GlobalInfo.load_existing && ES2.Exists("game_state");
+		if (load)
 			island_timer = ES2.Load<IslandTimer>("game_state?tag=island_timer");
-			foreach (ItemType type in System.Enum.GetValues(typeof(ItemType))){
-				if (ES2.Exists("game_state?tag=" + type))
-					inventory[type] = ES2.Load<int>("game_state?tag=" + type);
-			}
+		foreach (ItemType type in System.Enum.GetValues(typeof(ItemType))){
+			string tag = "game_state?tag=" + type;
+			inventory[type] = load && ES2.Exists(tag) ? ES2.Load<int>(tag) : 0;
 		}
 		last_day = island_timer.day;
 	}
