@@ -17,7 +17,10 @@ public sealed class ES2_RawTexture2D : ES2Type
         
         byte[] bytes = _tex.GetRawTextureData();
         
-        // Write the size and the bytes
+        // Write the texture's size and format, then the byte count and the bytes
+        writer.writer.Write(_tex.width);
+        writer.writer.Write(_tex.height);
+        writer.writer.Write((int)_tex.format);
         writer.writer.Write(bytes.Length);
         writer.writer.Write(bytes);
         
@@ -30,7 +33,7 @@ public sealed class ES2_RawTexture2D : ES2Type
     
     public override object Read(ES2Reader reader)
     {
-        // Size and format come from the loaded raw data, so the texture starts empty.
+        // Size and format are saved with the raw data, so the texture starts empty.
         Texture2D tex = new Texture2D(0,0);
 
         Read(reader,tex);
@@ -50,9 +53,11 @@ public sealed class ES2_RawTexture2D : ES2Type
         {
             switch(m)
             {
-                // Size prefix tells ReadBytes how many bytes make up the pixel block.
+                // Size and format shape the texture; the byte count tells ReadBytes how many bytes
+                // make up the pixel block.
                 case 0:	//needed
                 {
+                    tex.Resize(reader.reader.ReadInt32(), reader.reader.ReadInt32(), (TextureFormat)reader.reader.ReadInt32(), false);
                     int sizeBytes=reader.reader.ReadInt32();
                     byte[] dataBytes=reader.reader.ReadBytes(sizeBytes);
 

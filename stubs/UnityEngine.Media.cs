@@ -110,6 +110,8 @@ namespace UnityEngine
 
     public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
 
+    public enum TextureFormat { ARGB32 = 5, RGBA32 = 4 }
+
     /// <summary>Raw data is four bytes a pixel.</summary>
     public class Texture2D : Object
     {
@@ -119,7 +121,16 @@ namespace UnityEngine
         public TextureWrapMode wrapMode;
         public float mipMapBias;
 
-        public Texture2D(int width, int height) => data = new byte[width * height * 4];
+        public int width { get; private set; }
+        public int height { get; private set; }
+        public TextureFormat format { get; private set; }
+
+        public Texture2D(int width, int height) => Resize(width, height, TextureFormat.RGBA32, false);
+        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
+        {
+            (this.width, this.height, this.format, data) = (width, height, format, new byte[width * height * 4]);
+            return true;
+        }
         public byte[] GetRawTextureData() => (byte[])data.Clone();
         public void LoadRawTextureData(byte[] data) => this.data = (byte[])data.Clone();
         public void Apply() { }

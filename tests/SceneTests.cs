@@ -107,24 +107,29 @@ public class SceneTests : SceneTest
     public void a_texture_keeps_its_data_and_settings_and_older_data_with_fewer_fields_loads()
     {
         Texture2D texture = new Texture2D(1, 1);
-        texture.LoadRawTextureData(new byte[] { 1, 2, 3, 4 });
+        texture.Resize(2, 1, TextureFormat.ARGB32, false);
+        texture.LoadRawTextureData(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
         texture.filterMode = FilterMode.Point;
         texture.anisoLevel = 3;
         texture.wrapMode = TextureWrapMode.Clamp;
         texture.mipMapBias = 0.5f;
         ES2.Save(texture, "textures?tag=sand");
         Texture2D loaded = ES2.Load<Texture2D>("textures?tag=sand");
-        Assert.Equal(new byte[] { 1, 2, 3, 4 }, loaded.GetRawTextureData());
+        Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, loaded.GetRawTextureData());
+        Assert.Equal((2, 1, TextureFormat.ARGB32), (loaded.width, loaded.height, loaded.format));
         Assert.Equal((FilterMode.Point, 3, TextureWrapMode.Clamp, 0.5f), (loaded.filterMode, loaded.anisoLevel, loaded.wrapMode, loaded.mipMapBias));
 
         MemoryStream older = new MemoryStream();
         BinaryWriter writer = new BinaryWriter(older);
         writer.Write((byte)2);
         writer.Write(1);
-        writer.Write((byte)9);
+        writer.Write(1);
+        writer.Write((int)TextureFormat.RGBA32);
+        writer.Write(4);
+        writer.Write(new byte[] { 9, 8, 7, 6 });
         writer.Write((int)FilterMode.Trilinear);
         loaded = (Texture2D)new ES2_RawTexture2D().Read(new ES2Reader(new BinaryReader(new MemoryStream(older.ToArray()))));
-        Assert.Equal(new byte[] { 9 }, loaded.GetRawTextureData());
+        Assert.Equal(new byte[] { 9, 8, 7, 6 }, loaded.GetRawTextureData());
         Assert.Equal((FilterMode.Trilinear, 1), (loaded.filterMode, loaded.anisoLevel));
     }
 
