@@ -9,26 +9,26 @@ public sealed class ES2_RawTexture2D : ES2Type
 
     public override void Write(object data, ES2Writer writer)
     {
-        Texture2D _tex = (Texture2D)data;
+        Texture2D tex = (Texture2D)data;
         
         // Leading byte is the field count Read expects: raw data counts as one field, then four
         // settings.
         writer.writer.Write((byte)6);
         
-        byte[] bytes = _tex.GetRawTextureData();
+        byte[] bytes = tex.GetRawTextureData();
         
         // Write the texture's size and format, then the byte count and the bytes
-        writer.writer.Write(_tex.width);
-        writer.writer.Write(_tex.height);
-        writer.writer.Write((int)_tex.format);
+        writer.writer.Write(tex.width);
+        writer.writer.Write(tex.height);
+        writer.writer.Write((int)tex.format);
         writer.writer.Write(bytes.Length);
         writer.writer.Write(bytes);
         
         // Write texture params
-        writer.writer.Write((int)_tex.filterMode);
-        writer.writer.Write(_tex.anisoLevel);
-        writer.writer.Write((int)_tex.wrapMode);
-        writer.writer.Write(_tex.mipMapBias);
+        writer.writer.Write((int)tex.filterMode);
+        writer.writer.Write(tex.anisoLevel);
+        writer.writer.Write((int)tex.wrapMode);
+        writer.writer.Write(tex.mipMapBias);
     }
     
     public override object Read(ES2Reader reader)

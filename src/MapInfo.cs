@@ -24,14 +24,14 @@ public class MapInfo : MonoBehaviour {
 
     void set_camera_viewport()
     {
-        float aspect = (float)Screen.width / (float)Screen.height;
+        float aspect = (float)Screen.width / Screen.height;
         float original_height = 0.5f;
         // Width fraction shrinks as the screen widens; at 16:9 (aspect 1.78) it is 0.5 / 1.78 *
         // 1.5 ≈ 0.42, centred by the x offset of 0.29.
-        float height_fraction = original_height / aspect * 1.5f;
-        height_fraction = Mathf.Clamp01(height_fraction);
+        float width_fraction = original_height / aspect * 1.5f;
+        width_fraction = Mathf.Clamp01(width_fraction);
 
-        map_camera.GetComponent<Camera>().rect = new Rect((1 - height_fraction) / 2, 0.3f, height_fraction, original_height);
+        map_camera.GetComponent<Camera>().rect = new Rect((1 - width_fraction) / 2, 0.3f, width_fraction, original_height);
     }
 
     public void show_map()

@@ -40,12 +40,12 @@ public class TreeObject : MonoBehaviour, SearchableElement
         anim.enabled = true;
     }
 
-    void add_amount_of_items(int rnd)
+    void add_amount_of_items(int amount)
     {
-        List<ItemType> tis = ItemTypeUtils.get_treeitem_types();
-        for (int i = 0; i < rnd; ++i)
+        List<ItemType> tree_item_types = ItemTypeUtils.get_treeitem_types();
+        for (int i = 0; i < amount; ++i)
         {
-            containing_items.Add(new Item(tis[UnityEngine.Random.Range(0, tis.Count)]));
+            containing_items.Add(new Item(tree_item_types[UnityEngine.Random.Range(0, tree_item_types.Count)]));
         }
 
     }
