@@ -20,9 +20,7 @@ public sealed class ES2_GameObject : ES2Type
 
         foreach (Component c in components)
         {
-            bool useES2Type = ES2TypeManager.GetES2Type(c.GetType()) != null;
-
-            if (useES2Type)
+            if (ES2TypeManager.GetES2Type(c.GetType()) != null)
             {
                 comps.Add(c);
             }

@@ -7,11 +7,10 @@ public class IntroThunderManager : MonoBehaviour {
     bool fade_out = false;
 
 	void Awake () {
-        AudioSource source = gameObject.AddComponent<AudioSource>();
-        source.playOnAwake = false;
-        source.loop = false;
-        source.clip = thunder;
-        thunder_source = source;
+        thunder_source = gameObject.AddComponent<AudioSource>();
+        thunder_source.playOnAwake = false;
+        thunder_source.loop = false;
+        thunder_source.clip = thunder;
         // Starts inactive, so the thunder only sounds once something enables this object and calls
         // play_thunder.
         this.gameObject.SetActive(false);

@@ -29,7 +29,7 @@ public class Menu : MonoBehaviour
         var rect = GetComponent<RectTransform>();
         var val = new Vector2(0, 0);
         // Zeroed offsets stretch the panel to fill its anchors.
-        GetComponent<RectTransform>().offsetMax = val;
+        rect.offsetMax = val;
         rect.offsetMin = val;
 
         // Every menu starts closed, whatever the scene holds.

@@ -60,11 +60,11 @@ public class OptionsMenuManager : MonoBehaviour
             // Reads the timer from the same game_state file whose existence was checked, to show
             // day and time.
             IslandTimer timer = ES2.Load<IslandTimer>("game_state?tag=island_timer");
-            last_save_text.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Options.LastSaveState") + " " + SmartLocalization.LanguageManager.Instance.GetTextValue("Day") + " " + timer.day + ", " + timer.time.localized_time();
+            last_save_text.text = LanguageManager.Instance.GetTextValue("Options.LastSaveState") + " " + LanguageManager.Instance.GetTextValue("Day") + " " + timer.day + ", " + timer.time.localized_time();
         }
         else
         {
-            last_save_text.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Options.NoSaveState");
+            last_save_text.text = LanguageManager.Instance.GetTextValue("Options.NoSaveState");
         }
     }
 
@@ -79,24 +79,24 @@ public class OptionsMenuManager : MonoBehaviour
     {
         // The local strings shadow the fields, so this.auto_save and this.sound are used for the
         // flags.
-        string auto_save = SmartLocalization.LanguageManager.Instance.GetTextValue("Options.AutoSave") + ": ";
+        string auto_save = LanguageManager.Instance.GetTextValue("Options.AutoSave") + ": ";
         if (this.auto_save)
         {
-            auto_save += SmartLocalization.LanguageManager.Instance.GetTextValue("Options.On");
+            auto_save += LanguageManager.Instance.GetTextValue("Options.On");
         }
         else
         {
-            auto_save += SmartLocalization.LanguageManager.Instance.GetTextValue("Options.Off");
+            auto_save += LanguageManager.Instance.GetTextValue("Options.Off");
         }
 
-        string sound = SmartLocalization.LanguageManager.Instance.GetTextValue("Options.Sound") + ": ";
+        string sound = LanguageManager.Instance.GetTextValue("Options.Sound") + ": ";
         if (this.sound)
         {
-            sound += SmartLocalization.LanguageManager.Instance.GetTextValue("Options.On");
+            sound += LanguageManager.Instance.GetTextValue("Options.On");
         }
         else
         {
-            sound += SmartLocalization.LanguageManager.Instance.GetTextValue("Options.Off");
+            sound += LanguageManager.Instance.GetTextValue("Options.Off");
         }
 
         auto_save_text.text = auto_save;

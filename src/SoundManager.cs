@@ -36,7 +36,7 @@ public class SoundManager : MonoBehaviour {
         // Fading runs every frame; fading out leaves the river clip playing at volume zero.
         if (!fade_river_in)
             fade_out(river_clip);
-        else if (fade_river_in)
+        else
             fade_in(river_clip);
     }
 

@@ -7,7 +7,7 @@ public class TransformCenterer : MonoBehaviour {
         RectTransform rect = GetComponent<RectTransform>();
         Vector2 offsets = new Vector2(0,0);
         // Zero offsets make the rect match its anchor area exactly.
-        GetComponent<RectTransform>().offsetMax = offsets;
+        rect.offsetMax = offsets;
         rect.offsetMin = offsets;
     }
 	
